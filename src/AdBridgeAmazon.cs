@@ -1,0 +1,64 @@
+/// <summary>
+/// Ad targeting and layout options. If these values are stored or passed on as numbers, the member
+/// order matters.
+/// </summary>
+public enum AdGender
+{
+    UNKNOWN,
+    MALE,
+    FEMALE,
+}
+
+public enum AdHorizontalPosition
+{
+    CENTER_HORIZONTAL,
+    LEFT,
+    RIGHT,
+}
+
+public enum AdMockupStyle
+{
+    DARK,
+    LIGHT,
+}
+
+public enum AdMonth
+{
+    JANUARY,
+    FEBRUARY,
+    MARCH,
+    APRIL,
+    MAY,
+    JUNE,
+    JULY,
+    AUGUST,
+    SEPTEMBER,
+    OCTOBER,
+    NOVEMBER,
+    DECEMBER,
+}
+
+public enum AdOrientation
+{
+    HORIZONTAL,
+    VERTICAL,
+}
+
+/// <summary>
+/// Standard ad banner size names.
+/// </summary>
+public enum AdSize
+{
+    BANNER,
+    IAB_MRECT,
+    IAB_BANNER,
+    IAB_LEADERBOARD,
+    SMART_BANNER,
+}
+
+public enum AdVerticalPosition
+{
+    CENTER_VERTICAL,
+    TOP,
+    BOTTOM,
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public interface IProjectorRadiusDamage
+{   
+    void ShowProjectorRadiusDamage();
+}
+
+public interface IDefenderFundamentObject
+{
+    void InstantiateFundamentObject();
+}

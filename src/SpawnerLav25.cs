@@ -1,0 +1,24 @@
+using UnityEngine;
+
+/// <summary>
+/// Spawns the law25 prefab referenced on the ManagerWaves of the same object.
+/// </summary>
+public class SpawnerLav25 : SpawnerUnit, ISpawnerUnit
+{
+    public void LoadInstantiateObject()
+    {
+        // The prefab is looked up only when there are units to spawn.
+        if (count > 0)
+        {
+            instantiateObject = this.gameObject.GetComponent<ManagerWaves>().law25;
+        }
+    }
+
+    public void InitializeObject(Transform spawnPoint, int count, float startTime, float endTime)
+    {
+        this._spawnPoint = spawnPoint;
+        this.count = count;
+        this.startTimeSpawn = startTime;
+        this.endTimeSpawn = endTime;
+    }
+}
