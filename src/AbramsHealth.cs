@@ -50,8 +50,6 @@ public class AbramsHealth : UnitHealth, IBaseHealth, IBaseHealthDeath
     {
         isDamaged = true;
 
-        // If armor is an integer type, this division truncates, so any armor below 100 gives a
-        // coefficient of 0.
         float coeff = armor / 100;
         int damageTaken = dmg - (int)(dmg * coeff);
 

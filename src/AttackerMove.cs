@@ -1,4 +1,4 @@
-using GameRTD;
+using static GameRTD;
 using UnityEngine;
 
 /// <summary>
@@ -12,7 +12,8 @@ public class AttackerMove : UnitMove, IUnitMove
     /// </summary>
     protected override void Start()
     {
-        MainTargetMove = GameObject.Find(HQ_GAME_OBJECT_NAME).transform;
+        mainTagretMove = GameObject.Find(HQ_GAME_OBJECT_NAME);
+        MainTargetMove = mainTagretMove.transform;
         base.Start();
     }
 

@@ -1,4 +1,4 @@
-using GameRTD;
+using static GameRTD;
 using UnityEngine;
 
 /// <summary>

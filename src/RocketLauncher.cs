@@ -74,6 +74,7 @@ public class RocketLauncher : MonoBehaviour
 
 	private void LaunchingStarted()
 	{
+		target = baseAI.currentTarget;
 		if (target != null)
 		{
 			if (target.GetComponent<UnitHealth>().isDead == false)

@@ -41,7 +41,7 @@ public class ShotingMissile : Shoting, ILaunchMissile
 				GameObject rocket
 				= (GameObject)Instantiate(param.ammoGO, transform.position, transform.rotation);
 
-				Missile  lRocket = rocket.GetComponent<Missile>();
+				BalisticRocketKinematic lRocket = rocket.GetComponent<BalisticRocketKinematic>();
 					
 				lRocket.LaunchRocket(baseAI.currentTarget);
 

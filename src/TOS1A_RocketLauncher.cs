@@ -42,7 +42,7 @@ public class TOS1A_RocketLauncher : RocketLauncher
                     flightBalistic.LaunchRocket(target);//баллистический полет
 
                     transform.localPosition = defPosition;
-                    rocketsInBox -= COUNT_START_ROCKET;
+                    rocketsInBox -= 1;
                 }
                 timer = 0;
             }

@@ -35,7 +35,7 @@ public class UnitHealth : MonoBehaviour {
 	public int currentHealth = 100;
 
 	// Переменная бронирования юнита.
-	protected int armor;
+	protected float armor;
 
 	// Жив ли + индикация здоровья юнита.
 	public bool isDead;
