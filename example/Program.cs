@@ -26,10 +26,10 @@ public static class Program
             if (Console.IsInputRedirected)
                 Console.WriteLine("> " + line);
             var before = Snapshot();
-            int scene = Engine.LoadedScene, money = GameRTD.PlayerMoney;
+            int loads = Engine.Loads, money = GameRTD.PlayerMoney;
             if (!Run(line.Split(' ', StringSplitOptions.RemoveEmptyEntries)))
                 break;
-            PrintChanges(before, scene, money);
+            PrintChanges(before, loads, money);
         }
         Console.WriteLine("quit");
     }
@@ -121,9 +121,9 @@ public static class Program
     private static Dictionary<GameObject, (bool active, string text, GameObject parent)> Snapshot()
         => Engine.AllObjects.ToDictionary(g => g, g => (g.activeInHierarchy, g.GetComponent<Text>()?.text, g.transform.parent?.gameObject));
 
-    private static void PrintChanges(Dictionary<GameObject, (bool active, string text, GameObject parent)> before, int scene, int money)
+    private static void PrintChanges(Dictionary<GameObject, (bool active, string text, GameObject parent)> before, int loads, int money)
     {
-        if (Engine.LoadedScene != scene)
+        if (Engine.Loads != loads)
         {
             Console.WriteLine("  scene " + Engine.LoadedScene + " loaded");
             return;
@@ -133,8 +133,8 @@ public static class Program
         if (money != GameRTD.PlayerMoney)
             lines.Add("money: " + money + " -> " + GameRTD.PlayerMoney);
         bool Changed(GameObject g) => g != null && before.TryGetValue(g, out var b) && after.TryGetValue(g, out var a) && a.active != b.active;
-        Group(lines, "appeared", after.Keys.Where(g => !before.ContainsKey(g) && after[g].parent == null));
-        Group(lines, "gone", before.Keys.Where(g => !after.ContainsKey(g) && before[g].parent == null));
+        Group(lines, "appeared", after.Keys.Where(g => !before.ContainsKey(g) && after[g].parent is null));
+        Group(lines, "gone", before.Keys.Where(g => !after.ContainsKey(g) && before[g].parent is null));
         Group(lines, "shown", after.Keys.Where(g => Changed(g) && after[g].active && !Changed(after[g].parent)));
         Group(lines, "hidden", after.Keys.Where(g => Changed(g) && !after[g].active && !Changed(after[g].parent)));
         foreach (var pair in after.Where(p => p.Value.active && p.Value.text != null && before.TryGetValue(p.Key, out var b) && b.text != p.Value.text))

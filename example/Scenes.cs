@@ -390,6 +390,8 @@ public static class Scenes
     {
         GameObject go = Prefab(name, tag);
         TParam param = Params<TParam>(go, ammo);
+        param.reloadCanvas = Obj("ReloadBar", go).AddComponent<Canvas>();
+        param.reloadSlider = Obj("ReloadSlider", param.reloadCanvas.gameObject).AddComponent<Slider>();
         TAI ai = go.AddComponent<TAI>();
         ai.param = param;
         ai.unitImage = new Sprite { name = name };

@@ -24,6 +24,9 @@ namespace UnityEngine
 
         public static int LoadedScene { get; private set; } = -1;
 
+        /// <summary>How many scenes have been loaded, so a reload of the same index shows.</summary>
+        public static int Loads { get; private set; }
+
         public static bool QuitRequested { get; internal set; }
 
         internal static KeyCode keyDown = KeyCode.None;
@@ -46,6 +49,7 @@ namespace UnityEngine
             contacts.Clear();
             pendingScene = -1;
             LoadedScene = index;
+            Loads++;
             building = true;
             try
             {
