@@ -362,6 +362,8 @@ public static class Scenes
         rocket.explosion = explosion;
         rocket.damage = damage;
         rocket.explosionRadius = radius;
+        rocket.rotationSpeeed = 3;
+        rocket.scater = 3;
         rocket.smoke = Obj("Smoke", rocket.gameObject).transform;
         rocket.smoke.gameObject.AddComponent<ParticleEmitter>();
         rocket.fireLight = Obj("Light", rocket.gameObject).AddComponent<Light>();

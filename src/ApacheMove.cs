@@ -35,9 +35,8 @@ public class ApacheMove : AttackerMove, IHelicopterMove
         ai.OnTargetUnlocked += ContinueMove;
 
         basePoint = GameObject.FindGameObjectWithTag(HQ_GAME_OBJECT_NAME).transform;
-        // The start point is this transform itself, so it moves with the helicopter rather than
-        // fixing the spawn position.
-        StartPoint = transform;
+        // The start point is the spawn point of the current wave, where the helicopter came from.
+        StartPoint = GameObject.FindGameObjectWithTag("Spawner").GetComponent<ManagerWaves>().currentSpawnPoint;
         rateOfClimb = 60f;
     }
 

@@ -76,5 +76,14 @@ public static class Game
         return SelectionManager.ActiveSelection;
     }
 
+    // A child by its path of names, as "Turret/Barrel".
+    public static Transform Child(GameObject unit, string path)
+    {
+        Transform t = unit.transform;
+        foreach (string name in path.Split('/'))
+            t = Enumerable.Range(0, t.childCount).Select(t.GetChild).First(c => c.gameObject.name == name);
+        return t;
+    }
+
     public static void Damage(GameObject unit, int damage) => ((IBaseHealth)unit.GetComponent<UnitHealth>()).SetDamage(-damage);
 }
