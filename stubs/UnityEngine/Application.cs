@@ -8,7 +8,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public enum SystemLanguage { English, Russian, Unknown }
+    public enum SystemLanguage { English, Russian }
 
     public enum KeyCode { None, Escape }
 
@@ -16,8 +16,6 @@ namespace UnityEngine
     {
         public static SystemLanguage systemLanguage
             => CultureInfo.CurrentUICulture.TwoLetterISOLanguageName == "ru" ? SystemLanguage.Russian : SystemLanguage.English;
-
-        public static int loadedLevel => Engine.LoadedScene;
 
         public static void LoadLevel(int index) => Engine.RequestScene(index);
 
