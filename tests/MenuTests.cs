@@ -51,6 +51,13 @@ public class MenuTests
         Assert.False(load.panelInfo.activeSelf);
         Game.Press(() => Game.Get<MissionInfo>("MissionInfo").GetMissionInfoText(2));
         Assert.Equal("Информация о миссии №2", Game.Text("BriefingText"));
+
+        var output = new System.IO.StringWriter();
+        System.IO.TextWriter console = System.Console.Out;
+        System.Console.SetOut(output);
+        Game.Press(Game.Get<MissionButtonUI>("Mission1").ShowGooglePlayMarket);
+        System.Console.SetOut(console);
+        Assert.Contains("OpenURL https://play.google.com/store/apps/details?id=com.example.td", output.ToString());
     }
 
     [Fact]
