@@ -29,6 +29,8 @@ public static class Program
             int loads = Engine.Loads, money = GameRTD.PlayerMoney;
             if (!Run(line.Split(' ', StringSplitOptions.RemoveEmptyEntries)))
                 break;
+            if (Engine.Loads != loads)
+                Engine.Frame(FRAME);   // a new scene shows its first frame before the next click
             PrintChanges(before, loads, money);
         }
         Console.WriteLine("quit");
