@@ -94,9 +94,7 @@ public static class Scenes
         HQHealth hqHealth = hq.AddComponent<HQHealth>();
         HealthBar(hqHealth, hqParam);
         hq.AddComponent<Rigidbody>();
-        Collider hqCollider = hq.AddComponent<Collider>();
-        hqCollider.isTrigger = true;
-        hqCollider.radius = 6;
+        Trigger(hq, 6);
         hqParam.hqHealth = hqHealth;
 
         GameObject spawner = Obj("ManagerWaves", null, "Spawner");
@@ -112,9 +110,7 @@ public static class Scenes
 
         foreach (float x in new[] { -60f, 60f })
         {
-            Collider point = Obj("SpawnPoint" + (x < 0 ? 1 : 2), null, "SpawnPoint", new Vector3(x, 0, 180)).AddComponent<Collider>();
-            point.isTrigger = true;
-            point.radius = 3;
+            Trigger(Obj("SpawnPoint" + (x < 0 ? 1 : 2), null, "SpawnPoint", new Vector3(x, 0, 180)), 3);
         }
         Place(small, "SmallPlatform", new Vector3(-30, 0, 120), new Vector3(30, 0, 120), new Vector3(-15, 0, 60), new Vector3(15, 0, 60));
         Place(big, "BigPlatform", new Vector3(0, 0, 100), new Vector3(-40, 0, 40), new Vector3(40, 0, 40));
@@ -258,7 +254,9 @@ public static class Scenes
         checkPoint.bomber.SetActive(false);
         checkPoint.bloki.SetActive(false);
 
-        d = Defender<ParametersBTR, BTR_Health>("BTR", Ammo("BTRBullet", 200, 60), big, explosion);
+        // The BTR (with its VPK) and the Mi-24 go for flying units first: from any platform their
+        // 750 reaches the Apache at its 700 ceiling, and the VPK's rockets are fast enough to climb there.
+        d = Defender<ParametersBTR, BTR_Health>("BTR", Ammo("BTRBullet", 200, 750), big, explosion);
         ParametersBTR btr = d.GetComponent<ParametersBTR>();
         btr.btr70 = Obj("btr70", d);
         btr.vpk7829 = Obj("vpk7829", d);
@@ -266,8 +264,9 @@ public static class Scenes
         GameObject vpk = Obj("VPKLauncher", btr.vpk7829);
         ShotingMissile missile = vpk.AddComponent<ShotingMissile>();
         missile.baseAI = d.GetComponent<BaseAI>();
-        missile.param = Params<ParamVPK7829rocket>(vpk, Ammo("VPKAmmo", 800, 120));
+        missile.param = Params<ParamVPK7829rocket>(vpk, Ammo("VPKAmmo", 800, 750));
         missile.param.ammoGO = Ballistic("VPKRocket", explosion, 1200, 8);
+        missile.param.ammoGO.GetComponent<BalisticRocketKinematic>().speed = 150;
         btr.vpk7829.SetActive(false);
 
         d = Defender<ParametersTankT90, T90Health>("TankT90", Ammo("T90Shell", 1500, 110, 0, explosion, 8), big, explosion);
@@ -283,7 +282,7 @@ public static class Scenes
         pitch.param = d.GetComponent<UnitParameters>();
         Launcher<TOS1A_RocketLauncher>(launcher, d, Ballistic("BalisticRocket", explosion, 1000, 10));
 
-        d = Defender<ParamMi24, Mi24Health>("Mi24", Ammo("Mi24Bullet", 180, 80), flight, explosion);
+        d = Defender<ParamMi24, Mi24Health>("Mi24", Ammo("Mi24Bullet", 180, 750), flight, explosion);
         Gun<Shoting>(Move<Mi24Move>(d), d);
         GameObject pod = Obj("RocketPod", d);
         Launcher<Mi24RocketLauncher>(d, d, rocket, Params<ParamMi24RocketLauncher>(pod, Ammo("Mi24RocketAmmo", 300, 65))).launcher = pod.transform;
@@ -297,6 +296,15 @@ public static class Scenes
         if (parent != null)
             go.transform.parent = parent.transform;
         return go;
+    }
+
+    // A trigger column, tall enough for a helicopter at the Apache's 700 ceiling to pass through it.
+    private static void Trigger(GameObject go, float radius)
+    {
+        CapsuleCollider trigger = go.AddComponent<CapsuleCollider>();
+        trigger.isTrigger = true;
+        trigger.radius = radius;
+        trigger.height = 1500;
     }
 
     private static Text Label(string name, GameObject parent)

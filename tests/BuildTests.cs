@@ -73,7 +73,7 @@ public class BuildTests
         Game.Run(0.04f);
         GameObject mi24 = SelectionManager.ActiveSelection;
         Assert.True(mi24.GetComponent<DefenderAI>().projector.enabled);
-        Assert.Equal(80, mi24.GetComponent<DefenderAI>().projector.orthographicSize);
+        Assert.Equal(750, mi24.GetComponent<DefenderAI>().projector.orthographicSize);
     }
 
     [Fact]

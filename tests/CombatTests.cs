@@ -43,7 +43,7 @@ public class CombatTests
     }
 
     [Fact]
-    public void SoldierWalksAndFallsTheRocketJeepHaltsWhileFiringAndTheApacheShuttles()
+    public void SoldierWalksAndFallsAndTheRocketJeepHaltsWhileFiring()
     {
         Mission();
         GameObject soldier = Game.Spawn(W.soldier, 100, 100);
@@ -66,18 +66,40 @@ public class CombatTests
         Vector3 halted = jeep.transform.position;
         Game.Run(0.5f);
         Assert.Equal(halted, jeep.transform.position);
+    }
 
-        GameObject apache = Game.Spawn(W.apache, 0, 5);
-        Game.Run(0.1f);
+    [Fact]
+    public void TheApacheClimbsFliesToTheBaseAndShuttlesBetweenItAndItsSpawnPoint()
+    {
+        Mission();
+        Transform spawn = W.currentSpawnPoint, hq = Game.Find("PointBase").transform;
+        GameObject apache = Game.Spawn(W.apache, spawn.position.x, spawn.position.z);
         UnitMove move = apache.GetComponent<UnitMove>();
-        Assert.Same(W.currentSpawnPoint, move.moveTarget);
-        Assert.True(apache.GetComponent<NavMeshAgent>().baseOffset > 0);
-        Game.Run(1);
-        Assert.True(apache != null);
-        apache.GetComponent<NavMeshAgent>().baseOffset = 0;
-        apache.transform.position = W.currentSpawnPoint.position;
-        Game.Run(0.02f);
-        Assert.Same(Game.Find("PointBase").transform, move.moveTarget);
+        Game.Run(11);
+        Assert.InRange(apache.transform.position.y, 600, 700);
+        Assert.Same(hq, move.moveTarget);
+        Game.Run(2);
+        Assert.InRange(apache.transform.position.y, 700, 701);
+        Assert.Same(spawn, move.moveTarget);
+        Game.Run(12);
+        Assert.Same(hq, move.moveTarget);
+        Game.Run(12);
+        Assert.Same(spawn, move.moveTarget);
+    }
+
+    [Fact]
+    public void ABTRBuiltOnAPlatformHitsTheApacheAtItsCeiling()
+    {
+        Mission();
+        GameObject btr = Game.Build("BigPlatform2", ui => ui.BuildBTR());
+        Transform spawn = W.currentSpawnPoint;
+        GameObject apache = Game.Spawn(W.apache, spawn.position.x, spawn.position.z);
+        Game.Run(12);
+        int health = apache.GetComponent<UnitHealth>().currentHealth;
+        Assert.InRange(apache.transform.position.y, 700, 701);
+        Game.Run(2);
+        Assert.Same(apache, btr.GetComponent<BaseAI>().currentTarget);
+        Assert.True(apache.GetComponent<UnitHealth>().currentHealth < health);
     }
 
     [Fact]

@@ -1,5 +1,7 @@
-// Stand-in for the Unity engine (not the engine): colliders are spheres of a radius the host sets;
-// trigger contacts, raycasts and overlap tests run against those spheres. No real physics.
+// Stand-in for the Unity engine (not the engine): colliders are spheres of a radius the host sets, or
+// upright capsules of that radius and a height; trigger contacts, raycasts and overlap tests run
+// against those shapes. No real physics.
+using System;
 using System.Linq;
 
 namespace UnityEngine
@@ -10,11 +12,26 @@ namespace UnityEngine
         public bool isTrigger;
         public float radius = 0.5f;
 
-        internal bool Touches(Collider other) => Vector3.Distance(transform.position, other.transform.position) <= radius + other.radius;
+        // Half the length of the upright segment that the shape surrounds by radius: 0 for a sphere.
+        internal virtual float HalfSegment => 0;
+
+        // Distance from this shape's segment to an upright segment of the given half length at point.
+        internal float Distance(Vector3 point, float halfSegment = 0)
+        {
+            Vector3 d = point - transform.position;
+            float dy = Math.Max(0, Math.Abs(d.y) - HalfSegment - halfSegment);
+            return Mathf.Sqrt(d.x * d.x + d.z * d.z + dy * dy);
+        }
+
+        internal bool Touches(Collider other) => Distance(other.transform.position, other.HalfSegment) <= radius + other.radius;
     }
 
+    // Upright, centred on its object; as in Unity, a height below twice the radius makes a sphere.
     public class CapsuleCollider : Collider
     {
+        public float height = 2f;
+
+        internal override float HalfSegment => Math.Max(0, height / 2 - radius);
     }
 
     public class Rigidbody : Component
@@ -40,14 +57,11 @@ namespace UnityEngine
             bool found = false;
             foreach (Collider c in Engine.Active<Collider>().Where(c => c.enabled))
             {
-                Vector3 toCenter = c.transform.position - origin;
-                if (toCenter.sqrMagnitude <= c.radius * c.radius)
+                if (c.Distance(origin) <= c.radius)
                     continue;
-                float along = Vector3.Dot(toCenter, d);
-                float offSq = toCenter.sqrMagnitude - along * along;
-                if (along < 0 || offSq > c.radius * c.radius)
-                    continue;
-                float distance = along - Mathf.Sqrt(c.radius * c.radius - offSq);
+                Vector3 bottom = c.transform.position - Vector3.up * c.HalfSegment;
+                float distance = Math.Min(Math.Min(HitSphere(origin, d, bottom, c.radius), HitSphere(origin, d, c.transform.position + Vector3.up * c.HalfSegment, c.radius)),
+                                          HitSide(origin - bottom, d, c.radius, 2 * c.HalfSegment));
                 if (distance > maxDistance || (found && distance >= hitInfo.distance))
                     continue;
                 hitInfo = new RaycastHit { collider = c, point = origin + d * distance, distance = distance };
@@ -57,6 +71,27 @@ namespace UnityEngine
         }
 
         public static Collider[] OverlapSphere(Vector3 position, float radius)
-            => Engine.Active<Collider>().Where(c => c.enabled && Vector3.Distance(position, c.transform.position) <= radius + c.radius).ToArray();
+            => Engine.Active<Collider>().Where(c => c.enabled && c.Distance(position) <= radius + c.radius).ToArray();
+
+        // Where a ray from outside first meets a sphere, or infinity.
+        private static float HitSphere(Vector3 origin, Vector3 d, Vector3 center, float r)
+        {
+            Vector3 toCenter = center - origin;
+            float along = Vector3.Dot(toCenter, d);
+            float offSq = toCenter.sqrMagnitude - along * along;
+            return along < 0 || offSq > r * r ? float.PositiveInfinity : along - Mathf.Sqrt(r * r - offSq);
+        }
+
+        // Where a ray from outside first meets the side of an upright cylinder standing on the
+        // origin (from is the ray's start relative to its base), or infinity.
+        private static float HitSide(Vector3 from, Vector3 d, float r, float length)
+        {
+            float a = d.x * d.x + d.z * d.z, b = from.x * d.x + from.z * d.z, c = from.x * from.x + from.z * from.z - r * r;
+            if (a <= 0 || b * b - a * c < 0)
+                return float.PositiveInfinity;
+            float t = (-b - Mathf.Sqrt(b * b - a * c)) / a;
+            float y = from.y + d.y * t;
+            return t < 0 || y < 0 || y > length ? float.PositiveInfinity : t;
+        }
     }
 }
