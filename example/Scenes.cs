@@ -265,8 +265,7 @@ public static class Scenes
         ShotingMissile missile = vpk.AddComponent<ShotingMissile>();
         missile.baseAI = d.GetComponent<BaseAI>();
         missile.param = Params<ParamVPK7829rocket>(vpk, Ammo("VPKAmmo", 800, 750));
-        missile.param.ammoGO = Ballistic("VPKRocket", explosion, 1200, 8);
-        missile.param.ammoGO.GetComponent<BalisticRocketKinematic>().speed = 150;
+        missile.param.ammoGO = Ballistic("VPKRocket", explosion, 1200, 8, 150);
         btr.vpk7829.SetActive(false);
 
         d = Defender<ParametersTankT90, T90Health>("TankT90", Ammo("T90Shell", 1500, 110, 0, explosion, 8), big, explosion);
@@ -280,7 +279,7 @@ public static class Scenes
         TOS1A_RotateVertical pitch = launcher.AddComponent<TOS1A_RotateVertical>();
         pitch.baseBody = d.transform;
         pitch.param = d.GetComponent<UnitParameters>();
-        Launcher<TOS1A_RocketLauncher>(launcher, d, Ballistic("BalisticRocket", explosion, 1000, 10));
+        Launcher<TOS1A_RocketLauncher>(launcher, d, Ballistic("BalisticRocket", explosion, 1000, 10, 40));
 
         d = Defender<ParamMi24, Mi24Health>("Mi24", Ammo("Mi24Bullet", 180, 750), flight, explosion);
         Gun<Shoting>(Move<Mi24Move>(d), d);
@@ -363,13 +362,14 @@ public static class Scenes
         return rocket.gameObject;
     }
 
-    private static GameObject Ballistic(string name, GameObject explosion, float damage, float radius)
+    private static GameObject Ballistic(string name, GameObject explosion, float damage, float radius, float speed)
     {
         BalisticRocketKinematic rocket = Prefab(name).AddComponent<BalisticRocketKinematic>();
         rocket.gameObject.AddComponent<Rigidbody>();
         rocket.explosion = explosion;
         rocket.damage = damage;
         rocket.explosionRadius = radius;
+        rocket.speed = speed;
         rocket.rotationSpeeed = 3;
         rocket.scater = 3;
         rocket.smoke = Obj("Smoke", rocket.gameObject).transform;
