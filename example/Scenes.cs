@@ -100,8 +100,8 @@ public static class Scenes
         GameObject spawner = Obj("ManagerWaves", null, "Spawner");
         ManagerWaves manager = spawner.AddComponent<ManagerWaves>();
         hqParam.managerWaves = manager;
-        manager.audioSirena = spawner.AddComponent<AudioSource>();
-        manager.audioSirena.clip = new AudioClip { name = "Sirena" };
+        // the siren's source is left out of the inspector field: ManagerWaves fetches it
+        spawner.AddComponent<AudioSource>().clip = new AudioClip { name = "Sirena" };
         Attackers(manager, explosion, rocket, nurs);
         int waves = 2 + n / 2;
         // added last to first: ManagerWaves puts them in idWave order

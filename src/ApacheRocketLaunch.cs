@@ -64,9 +64,8 @@ public class ApacheRocketLaunch : RocketLauncher
                 }
 
                 PlayAudioLaunchRocket();
-                // The rocket is spawned at this object's transform rather than at the launcher's
-                // shifted position.
-                var currentRocket = (GameObject)Instantiate(rocket, transform.position, transform.rotation);
+                // The rocket is spawned at the launcher's shifted position.
+                var currentRocket = (GameObject)Instantiate(rocket, launcher.position, transform.rotation);
                 Rocket rocketClass = currentRocket.GetComponent<Rocket>();
                 rocketClass.target = target;
                 rocketClass.IsHomingMissile = true;

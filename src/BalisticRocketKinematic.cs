@@ -60,7 +60,7 @@ public class BalisticRocketKinematic : MonoBehaviour
 		float dist = Vector3.Distance(transform.position, curentTarget);
 
 		// Switches from the apex point to the target's live position once close to the aim point.
-		// With a 100-unit launch, the switch happens within 75 units.
+		// With a 100-unit launch, the switch happens within 25 units.
 		if (dist <= 15 || dist <= distUpPos)
 			if (_target != null)
 				curentTarget = _target.transform.position;
@@ -111,9 +111,9 @@ public class BalisticRocketKinematic : MonoBehaviour
 		float a = dist / 2;
 		float b = Vector3.Distance(upPos, targetPos);
 
-		// For a range of 100: a = 50 and b = sqrt(50² + 25²) ≈ 55.9, so distUpPos = sqrt(2500 +
-		// 3125) = 75.
-		distUpPos = Mathf.Sqrt(a * a + b * b);
+		// For a range of 100: a = 50 and b = sqrt(50² + 25²) ≈ 55.9, so distUpPos = sqrt(3125 -
+		// 2500) = 25, the apex's height, which is less than the 55.9 from the launch to the apex.
+		distUpPos = Mathf.Sqrt(b * b - a * a);
 
 		onActivate = _target != null ? true : false;
 	}

@@ -62,6 +62,7 @@ public class DictionaryUnits : MonoBehaviour
         }
 
         // Returns 0 when the prefab's parameters do not expose IUnitParametersAI.
+        Destroy(go);
         return 0;
     }
 

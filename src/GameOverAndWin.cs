@@ -153,11 +153,11 @@ public class GameOverAndWin : MonoBehaviour
         switch (GameRTD.GetLanguageGame())
         {
             case GameRTD.Language.Eng:
-                txtReserchPoint.text = string.Format("State control center: {0} % ({1} RP). Previously earned RP: {2} (Maximum RP for mission: 10).\n\rYou get for the mission: {2}-{1} = {3} RP.",
+                txtReserchPoint.text = string.Format("State control center: {0} % ({1} RP). Previously earned RP: {2} (Maximum RP for mission: 10).\n\rYou get for the mission: {1}-{2} = {3} RP.",
                                 percentHP.ToString("F0"), reserchStar.ToString("F0"), oldResPoint.ToString("N0"), actualRewardRP.ToString());
                 break;
             case GameRTD.Language.Rus:
-                txtReserchPoint.text = string.Format("Состояние базы: {0} % ({1} RP). Ранее заработанные RP за это задание: {2} (максимально возможные 10 RP).\n\rВы получаете за миссию: {2}-{1} = {3} RP.",
+                txtReserchPoint.text = string.Format("Состояние базы: {0} % ({1} RP). Ранее заработанные RP за это задание: {2} (максимально возможные 10 RP).\n\rВы получаете за миссию: {1}-{2} = {3} RP.",
                                 percentHP.ToString("F0"), reserchStar.ToString("F0"), oldResPoint.ToString("N0"), actualRewardRP.ToString());
                 break;
         }

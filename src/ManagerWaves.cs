@@ -90,13 +90,13 @@ public class ManagerWaves : MonoBehaviour, IManagerWaves
         var q = wlist.OrderBy(v => v.idWave);//отсортировать по idWave
         _wavesList.AddRange(q);
 
+        audioSirena = GetComponent<AudioSource>();//получение комп
+
         StartNextWave();//первыЙ вызов
 
         // The scene starts paused; scaled timers in Update do not advance until timeScale is set
         // to a non-zero value.
         Time.timeScale = 0;//для начала сцены пауза
-
-        audioSirena = GetComponent<AudioSource>();//получение комп
 
     }
 
@@ -154,13 +154,9 @@ public class ManagerWaves : MonoBehaviour, IManagerWaves
     /// </summary>
     private Transform getRandomSpawnPoint()
     {
-        // t is rounded to the nearest whole number from 1 to Count and then shifted to a
-        // zero-based index. For example, with 3 points, t = 2.6 gives 2, the remainder 0.6 rounds
-        // it up to 3, so the index is 2.
-        float t = UnityEngine.Random.Range(1f, (float)_spawnPointlist.Count);
-        int rInt = (int) t;
-        if (t % rInt >= 0.5f) rInt++;
-        return _spawnPointlist[rInt - 1].transform;
+        // The int Range excludes its max, so each index from 0 to Count-1 is equally likely.
+        int rInt = UnityEngine.Random.Range(0, _spawnPointlist.Count);
+        return _spawnPointlist[rInt].transform;
     }
 
 

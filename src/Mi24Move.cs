@@ -26,8 +26,9 @@ public class Mi24Move : DefenderMove, IHelicopterMove {
         ai.OnTargetLocked += StopAndRotateToTarget;
         ai.OnTargetUnlocked += ContinueMove;
 
-        // The helicopter's own transform is stored as its return point.
-        StartPoint = transform;
+        // The point it was built at is stored as its return point.
+        StartPoint = new GameObject("Mi24StartPoint").transform;
+        StartPoint.position = transform.position;
         _mw = GameObject.FindGameObjectWithTag("Spawner").GetComponent<ManagerWaves>();
         _mw.OnSetCurrentSpawnPoint += SetSpawnPoint;
 
@@ -43,10 +44,22 @@ public class Mi24Move : DefenderMove, IHelicopterMove {
         base.Update();
     }
 
+    void OnDestroy()
+    {
+        // The wave manager outlives the helicopter, so its handler and return point go with it. A
+        // copy destroyed before its Start has neither.
+        if (_mw != null)
+        {
+            _mw.OnSetCurrentSpawnPoint -= SetSpawnPoint;
+            Destroy(StartPoint.gameObject);
+        }
+    }
+
     private void SetSpawnPoint()
     {
-        // A null spawn point is ignored, so the previous target stays.
-        if (_mw.currentSpawnPoint != null)
+        // The wave manager raises this every frame. Only a new spawn point sends the helicopter
+        // there, so its return to StartPoint holds. A null spawn point is ignored.
+        if (_mw.currentSpawnPoint != null && _mw.currentSpawnPoint != spawnPoint)
         {
             spawnPoint = _mw.currentSpawnPoint;
             MainTargetMove = spawnPoint;

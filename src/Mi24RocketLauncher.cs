@@ -68,7 +68,7 @@ public class Mi24RocketLauncher : RocketLauncher
                 
                 GameObject rocketObject;
 
-                rocketObject = (GameObject)Instantiate(rocket, transform.position, transform.rotation);
+                rocketObject = (GameObject)Instantiate(rocket, launcher.position, transform.rotation);
                 Rocket launchedRocket = rocketObject.GetComponent<Rocket>();
                 launchedRocket.target = target;
                 launchedRocket.IsHomingMissile = true;

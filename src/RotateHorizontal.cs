@@ -11,6 +11,7 @@ public class RotateHorizontal : RotateObject {
 	private Vector3 defaultPos;
 	private Vector3 targetLastPos;
 	private Vector3 transformLastPos;
+	private GameObject lastTarget;
 
 	protected override void Start()
 	{
@@ -45,12 +46,16 @@ public class RotateHorizontal : RotateObject {
 			// Переменная для хранения скорости цели.
 			Vector3 targetVelocity = Vector3.zero;
 
+			// A new target has no last position yet, so its first frame counts it as standing.
+			if (baseAI.currentTarget != lastTarget)
+				targetLastPos = targetPos;
+			lastTarget = baseAI.currentTarget;
+
 			// Если это оборона.
 			if(baseAI is DefenderAI)
             {
 				// A defender uses the target's change in position since the last frame as its
-				// per-frame velocity. On the first frame targetLastPos is zero, so this value is
-				// large.
+				// per-frame velocity.
 				targetVelocity = DefenderTargetVelocity(targetPos);
             }
 			// Если это атакующий юнит.

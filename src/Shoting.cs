@@ -83,14 +83,12 @@ public class Shoting : Shot
 
 	protected void ShootingStarted()
 	{
-		// A pending reload gets an extra step first. It may set Targeting, which the call below
-		// then runs.
+		// A pending reload takes its one step for this event. Targeting then runs on the next one.
 		if (weaponState == WeaponState.Reloading)
 		{
 			_gunState[weaponState]();
 		}
-
-		if (baseAI.currentTarget != null)
+		else if (baseAI.currentTarget != null)
 		{
 			target = baseAI.currentTarget;
 			_gunState[weaponState]();

@@ -34,7 +34,7 @@ public class ShotingMissile : Shoting, ILaunchMissile
 
 		if (timer >= timeBetwinBullets && baseAI.currentTarget != null)
 		{
-			if (indexStartRocket < COUNT_START_ROCKET)
+			while (indexStartRocket < COUNT_START_ROCKET)
 			{
 				transform.localPosition = getNewLauncherPosition();
 
@@ -48,12 +48,14 @@ public class ShotingMissile : Shoting, ILaunchMissile
 				// The launcher is moved back right away, so the offset applies only to the spawned
 				// rocket.
 				transform.localPosition = defPosition;
+				indexStartRocket++;
 			}
 			
 			indexStartRocket = 0;
 
-			// Each volley removes COUNT_START_ROCKET from the box.
+			// Each volley removes COUNT_START_ROCKET from the box and from the burst.
 			bulletsInBox -= COUNT_START_ROCKET;
+			bulletsPerGunfire -= COUNT_START_ROCKET;
 
 			timer = 0.0f;
 		}

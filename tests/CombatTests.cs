@@ -88,6 +88,30 @@ public class CombatTests
     }
 
     [Fact]
+    public void TheMi24FliesToTheSpawnPointThenHeadsBackToItsPadAndSoldLeavesTheWavesAlone()
+    {
+        Mission();
+        GameRTD.PlayerMoney = 3000;
+        GameObject mi24 = Game.Build("FlightPlatform1", ui => ui.BuildMi24());
+        UnitMove move = mi24.GetComponent<UnitMove>();
+        Vector3 pad = mi24.transform.position;
+        Game.Run(1);
+        Assert.Same(W.currentSpawnPoint, move.moveTarget);
+        for (int i = 0; i < 3000 && move.moveTarget.tag == "SpawnPoint"; i++)
+            Game.Run(0.02f);
+        Game.Run(2);
+        Assert.Equal(pad, move.moveTarget.position);
+
+        Game.Click("Mi24(Clone)");
+        Game.Press(Game.UI.DestroyFirePoint);
+        Game.Press(Game.UI.BtnYesDestroyUnit);
+        Assert.True(mi24 == null);
+        Game.Run(0.02f);
+        Assert.Empty(Game.All("Mi24StartPoint"));
+        Assert.Null(typeof(ManagerWaves).GetField("OnSetCurrentSpawnPoint", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(W));
+    }
+
+    [Fact]
     public void ABTRBuiltOnAPlatformHitsTheApacheAtItsCeiling()
     {
         Mission();
@@ -181,10 +205,10 @@ public class CombatTests
         Assert.True(t72.GetComponent<UnitHealth>().currentHealth < 7700);
         Game.Run(0.1f);
         Assert.True(param.reloadCanvas.enabled);
-        // a held target gives the pending reload a second step each frame: 5 s count in 2.5
-        Game.Run(2.2f);
+        // one reload step a frame, so the box is full again after its 5 s
+        Game.Run(4.6f);
         Assert.Equal(0, gun.bulletsInBox);
-        Game.Run(0.3f);
+        Game.Run(0.6f);
         Assert.Equal(30, gun.bulletsInBox);
         Assert.False(param.reloadCanvas.enabled);
 
@@ -295,12 +319,23 @@ public class CombatTests
         Game.Run(0.6f);
         Assert.Equal(2, Game.All("BalisticRocket(Clone)").Count);
         Assert.Equal(22, tos.GetComponentInChildren<TOS1A_RocketLauncher>().rocketsInBox);
+        // a helicopter's rocket leaves from its launcher, shifted 1 to a side
+        while (Game.All("Rocket(Clone)").Count == 0)
+            Game.Run(0.02f);
+        foreach (GameObject r in Game.All("Rocket(Clone)"))
+            Assert.Equal(1, Vector3.Distance(r.transform.position, (r.GetComponent<Rocket>().target == bunker ? apache : mi24).transform.position), 1);
         Game.Run(2.5f);
-        Assert.NotEmpty(Game.All("VPKRocket(Clone)"));
+        // the ballistic rockets climb toward their apex before they turn onto the target
+        Assert.Contains(Game.All("BalisticRocket(Clone)"), r => r.transform.position.y > 10);
+        // the VPK's volley is two rockets, and its burst of one ends with it
+        ShotingMissile vpk = btr.GetComponentInChildren<ShotingMissile>();
+        Assert.Equal((2, 2), (Game.All("VPKRocket(Clone)").Count, vpk.bulletsInBox));
         Assert.Contains(Game.All("Rocket(Clone)"), r => r.GetComponent<Rocket>().target == mi24.GetComponent<BaseAI>().currentTarget);
         Assert.Contains(Game.All("Rocket(Clone)"), r => r.GetComponent<Rocket>().target == bunker);
         Assert.NotEmpty(Game.All("ApacheBullet(Clone)"));
-        Game.Run(8);
+        Game.Run(1.84f);
+        Assert.Equal(2, vpk.bulletsInBox);
+        Game.Run(6);
         Assert.True(tank.GetComponent<UnitHealth>().currentHealth < 7700);
     }
 

@@ -175,7 +175,7 @@ public class MissionTests
         Assert.Equal(2, GameRTD.OpeningGameLevel);
         Assert.Equal(10, PlayerPrefs.GetInt("1"));
         Assert.Equal(10, PlayerPrefs.GetInt("PlayerReserchPoint"));
-        Assert.Contains("You get for the mission: 0-10 = 10 RP.", Game.Text("ReserchPointText"));
+        Assert.Contains("You get for the mission: 10-0 = 10 RP.", Game.Text("ReserchPointText"));
     }
 
     [Fact]
