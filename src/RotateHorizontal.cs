@@ -46,9 +46,12 @@ public class RotateHorizontal : RotateObject {
 			// Переменная для хранения скорости цели.
 			Vector3 targetVelocity = Vector3.zero;
 
-			// A new target has no last position yet, so its first frame counts it as standing.
+			// A new target has no last positions yet, so its first frame counts both as standing.
 			if (baseAI.currentTarget != lastTarget)
+			{
 				targetLastPos = targetPos;
+				transformLastPos = transform.position;
+			}
 			lastTarget = baseAI.currentTarget;
 
 			// Если это оборона.
