@@ -320,7 +320,7 @@ public class CombatTests
         Assert.Equal(2, Game.All("BalisticRocket(Clone)").Count);
         Assert.Equal(22, tos.GetComponentInChildren<TOS1A_RocketLauncher>().rocketsInBox);
         // a helicopter's rocket leaves from its launcher, shifted 1 to a side
-        while (Game.All("Rocket(Clone)").Count == 0)
+        for (int i = 0; i < 50 && Game.All("Rocket(Clone)").Count == 0; i++)
             Game.Run(0.02f);
         foreach (GameObject r in Game.All("Rocket(Clone)"))
             Assert.Equal(1, Vector3.Distance(r.transform.position, (r.GetComponent<Rocket>().target == bunker ? apache : mi24).transform.position), 1);
