@@ -50,7 +50,7 @@ public class AbramsHealth : UnitHealth, IBaseHealth, IBaseHealthDeath
     {
         isDamaged = true;
 
-        float coeff = armor / 100;
+        float coeff = armor / BASIC_ARMOR;
         int damageTaken = dmg - (int)(dmg * coeff);
 
         if(currentHealth + damageTaken > maxHealth)

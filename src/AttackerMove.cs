@@ -38,7 +38,7 @@ public class AttackerMove : UnitMove, IUnitMove
         if (moveTarget != null)
         {
             float dist = Vector3.Distance(transform.position, moveTarget.position);
-            if (dist > 1f)
+            if (dist > DISTANCE_DESTROY_TO_HQ)
             {
                 navAgent.SetDestination(moveTarget.position);
             }

@@ -47,7 +47,7 @@ public class BTR_Health : UnitHealth, IBaseHealth, IBaseHealthDeath
         // Armor is a percentage taken off either way. For example, dmg -100 with armor 25 gives
         // (int)(-25) = -25, so health changes by -75.
         isDamaged = true;
-        float armorFactor = this.armor / 100f;
+        float armorFactor = this.armor / BASIC_ARMOR;
         int reducedDamage = dmg - (int)(dmg * armorFactor);
 
 

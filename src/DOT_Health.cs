@@ -42,7 +42,7 @@ public class DOT_Health : UnitHealth, IBaseHealth, IBaseHealthDeath
     {
         // dmg is signed: negative hurts, positive heals. With armor 50, dmg -100 becomes -50.
         isDamaged = true;
-        float armorFactor = this.armor / 100f;
+        float armorFactor = this.armor / BASIC_ARMOR;
         int reducedDamage = dmg - (int)(dmg * armorFactor);
 
 

@@ -97,7 +97,7 @@ public class HQHealth : UnitHealth, IBaseHealth, IHQHealth
     {
         isDamaged = true;
 
-        float tmpArmor = (armor / 100);
+        float tmpArmor = (armor / BASIC_ARMOR);
         int tmpDmg = dmg - (int)(dmg * tmpArmor);
 
         if (currentHealth + tmpDmg > maxHealth)

@@ -48,7 +48,7 @@ public class HammerHealth : UnitHealth, IBaseHealth, IBaseHealthDeath
     public void SetDamage(int dmg)
     {
         isDamaged = true;
-        float percentArmor = armor / 100;
+        float percentArmor = armor / BASIC_ARMOR;
         int damage = dmg - (int)((float)dmg * percentArmor);
 
         // Healing never raises health above maxHealth.

@@ -47,7 +47,7 @@ public class M2BradleyHealth : UnitHealth, IBaseHealth, IBaseHealthDeath
     public void SetDamage(int dmg)
     {
         isDamaged = true;
-        float percentArmor = armor / 100;
+        float percentArmor = armor / BASIC_ARMOR;
         int damage = dmg - (int)((float)dmg * percentArmor);
 
         // Health is kept within 0 to maxHealth.

@@ -36,7 +36,7 @@ public class Mi24Health : UnitHealth, IBaseHealth, IBaseHealthDeath
     public void SetDamage(int dmg)
     {
         isDamaged = true;
-        float armorFactor = this.armor / 100f;
+        float armorFactor = this.armor / BASIC_ARMOR;
         int reducedDamage = dmg - (int)(dmg * armorFactor);
 
 

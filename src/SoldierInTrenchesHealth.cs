@@ -43,7 +43,7 @@ public class SoldierInTrenchesHealth : UnitHealth, IBaseHealth, IBaseHealthDeath
         // dmg is signed: negative hurts, positive heals. With armor 45, dmg -100 gives (int)(-45)
         // = -45, so health changes by -55.
         isDamaged = true;
-        float armorFactor = this.armor / 100f;
+        float armorFactor = this.armor / BASIC_ARMOR;
         int reducedDamage = dmg - (int)(dmg * armorFactor);
 
         // Healing is capped at maxHealth.

@@ -42,7 +42,7 @@ public class T14ArmataHealth : UnitHealth, IBaseHealth, IBaseHealthDeath
     {
         isDamaged = true;
 
-        float tmpArmor = (armor / 100);
+        float tmpArmor = (armor / BASIC_ARMOR);
         int tmpDmg = dmg - (int)(dmg * tmpArmor);
 
         // Healing is capped at maxHealth.

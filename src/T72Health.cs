@@ -41,7 +41,7 @@ public class T72Health : UnitHealth, IBaseHealth, IBaseHealthDeath
         isDamaged = true;
 
 
-        var armorTresholdOffset = armor / 100f;
+        var armorTresholdOffset = armor / BASIC_ARMOR;
         var finalDamage = dmg - (int)(dmg * armorTresholdOffset);
 
         // A positive dmg heals, and the total is capped at maxHealth.

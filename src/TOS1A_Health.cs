@@ -46,7 +46,7 @@ public class TOS1A_Health : UnitHealth, IBaseHealth, IBaseHealthDeath
     {
         isDamaged = true;
 
-        float tmpArmor = (armor / 100);
+        float tmpArmor = (armor / BASIC_ARMOR);
         int tmpDmg = dmg - (int)(dmg * tmpArmor);
 
         // Healing never lifts health above maxHealth.
