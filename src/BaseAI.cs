@@ -102,7 +102,7 @@ public class BaseAI : MonoBehaviour
 
         statTD = GameObject.Find("GameRTD").GetComponent<StatisticsTD>();
         iGameStat = this as IGameStatistic;
-        iReloadAmmo = param as IReloadAmmo;
+        iReloadAmmo = param;
         iPRD = this as IProjectorRadiusDamage;
     }
 

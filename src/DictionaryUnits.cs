@@ -56,7 +56,7 @@ public class DictionaryUnits : MonoBehaviour
         GameObject go = Instantiate(GetDefUnit(du));
         if (go.GetComponent<UnitParameters>() is IUnitParametersAI)
         {
-            int ret = (go.GetComponent<UnitParameters>() as IUnitParametersAI).Cost;
+            int ret = go.GetComponent<UnitParameters>().Cost;
             Destroy(go);
             return ret;
         }
@@ -85,21 +85,21 @@ public class DictionaryUnits : MonoBehaviour
                 case GameRTD.Language.Eng:
                     // Armor, range and damage are truncated to int for display.
                     txtInfo = string.Format("HP: {0}\n\rArm: {1}\n\rRng: {2}\n\rDmg: {3}",
-                        (go.GetComponent<UnitParameters>() as IUnitParametersHealth).HealthMax.ToString(),
-                        ((int)(go.GetComponent<UnitParameters>() as IUnitParametersHealth).Armor).ToString(),
-                        ((int)(go.GetComponent<UnitParameters>() as IUnitParametersGunShot).MaxRange).ToString(),
-                        ((int)(go.GetComponent<UnitParameters>() as IUnitParametersGunShot).DamagePerShot).ToString());
+                        go.GetComponent<UnitParameters>().HealthMax.ToString(),
+                        ((int)go.GetComponent<UnitParameters>().Armor).ToString(),
+                        ((int)go.GetComponent<UnitParameters>().MaxRange).ToString(),
+                        ((int)go.GetComponent<UnitParameters>().DamagePerShot).ToString());
                     break;
 
                 case GameRTD.Language.Rus:
                     txtInfo = string.Format("Здоровье: {0}\n\rБроня: {1}\n\rДальность: {2}\n\rУрон: {3}",
-                        (go.GetComponent<UnitParameters>() as IUnitParametersHealth).HealthMax.ToString(),
-                        ((int)(go.GetComponent<UnitParameters>() as IUnitParametersHealth).Armor).ToString(),
-                        ((int)(go.GetComponent<UnitParameters>() as IUnitParametersGunShot).MaxRange).ToString(),
-                        ((int)(go.GetComponent<UnitParameters>() as IUnitParametersGunShot).DamagePerShot).ToString());
+                        go.GetComponent<UnitParameters>().HealthMax.ToString(),
+                        ((int)go.GetComponent<UnitParameters>().Armor).ToString(),
+                        ((int)go.GetComponent<UnitParameters>().MaxRange).ToString(),
+                        ((int)go.GetComponent<UnitParameters>().DamagePerShot).ToString());
                     break;
             }
-            txtPrice = (go.GetComponent<UnitParameters>() as IUnitParametersAI).Cost.ToString();
+            txtPrice = go.GetComponent<UnitParameters>().Cost.ToString();
         }
 
         // The temporary instance is always destroyed, whether or not stats were read.

@@ -136,34 +136,34 @@ public class EnemiesWave : MonoBehaviour
 		_enemiesList = new List<SpawnerUnit>();
 		
 		if (soldierCount > 0)
-			_enemiesList.Add((SpawnerUnit)gameObject.AddComponent<SpawnerSoldier>());
+			_enemiesList.Add(gameObject.AddComponent<SpawnerSoldier>());
 		
 		if (hammerCount > 0)
-			_enemiesList.Add((SpawnerUnit)gameObject.AddComponent<SpawnerHammer>());
+			_enemiesList.Add(gameObject.AddComponent<SpawnerHammer>());
 		
 		if (jeepMGCount > 0)
-			_enemiesList.Add((SpawnerUnit)gameObject.AddComponent<SpawnerJeepMG>());
+			_enemiesList.Add(gameObject.AddComponent<SpawnerJeepMG>());
 		
 		if (jeepNURSCount > 0)
-			_enemiesList.Add((SpawnerUnit)gameObject.AddComponent<SpawnerJeepNURS>());
+			_enemiesList.Add(gameObject.AddComponent<SpawnerJeepNURS>());
 		
 		if (lav25Count > 0)
-			_enemiesList.Add((SpawnerUnit)gameObject.AddComponent<SpawnerLav25>());
+			_enemiesList.Add(gameObject.AddComponent<SpawnerLav25>());
 		
 		if (m2BradleyCount > 0)
-			_enemiesList.Add((SpawnerUnit)gameObject.AddComponent<SpawnerM2Bradley>());
+			_enemiesList.Add(gameObject.AddComponent<SpawnerM2Bradley>());
 		
 		if (t72Count > 0)
-			_enemiesList.Add((SpawnerUnit)gameObject.AddComponent<SpawnerT72>());
+			_enemiesList.Add(gameObject.AddComponent<SpawnerT72>());
 		
 		if (abramsCount > 0)
-			_enemiesList.Add((SpawnerUnit)gameObject.AddComponent<SpawnerAbrams>());
+			_enemiesList.Add(gameObject.AddComponent<SpawnerAbrams>());
 		
 		if (leopardCount > 0)
-			_enemiesList.Add((SpawnerUnit)gameObject.AddComponent<SpawnerLeopard>());
+			_enemiesList.Add(gameObject.AddComponent<SpawnerLeopard>());
 		
 		if (apacheCount > 0)
-			_enemiesList.Add((SpawnerUnit)gameObject.AddComponent<SpawnerApache>());
+			_enemiesList.Add(gameObject.AddComponent<SpawnerApache>());
 
 		// Each spawner receives its own type's count and time window.
 		foreach (SpawnerUnit su in _enemiesList)

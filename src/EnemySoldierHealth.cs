@@ -52,7 +52,7 @@ public class EnemySoldierHealth : UnitHealth, IBaseHealth, IBaseHealthDeath, IUn
     {
         isDamaged = true;
         float percentArmor = armor / BASIC_ARMOR;
-        int damage = dmg - (int)((float)dmg * percentArmor);
+        int damage = dmg - (int)(dmg * percentArmor);
 
         // Health is kept within 0 to maxHealth.
         if (currentHealth + damage > maxHealth)

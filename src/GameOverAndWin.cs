@@ -129,7 +129,7 @@ public class GameOverAndWin : MonoBehaviour
         float currentHP = unitHealth.currentHealth;
         float maxHP = ((HQHealth)unitHealth).GetMaxHQHealth();
         // If maxHP is 0, this division yields infinity or NaN instead of throwing.
-        float percentHP = ((float)currentHP / (float)maxHP) * 100;
+        float percentHP = (currentHP / maxHP) * 100;
 
 
         //загружаем ранее сохранённое значение заработанных очков исследований
@@ -139,7 +139,7 @@ public class GameOverAndWin : MonoBehaviour
         float reserchStar = percentHP / 10;
         int reserchiter = (int)reserchStar;
         // Rounds half up. For example, 6.5 becomes 7 and 6.4 becomes 6.
-        if (((float)reserchStar - (float)reserchiter) >= 0.5f) reserchiter++;
+        if ((reserchStar - reserchiter) >= 0.5f) reserchiter++;
 
         //если текущих очков состояния базы больше чем прошлых прошлых, то сохранить очки
         if (reserchiter > oldResPoint)

@@ -52,10 +52,7 @@ public class HQHealth : UnitHealth, IBaseHealth, IHQHealth
 
             // The value is negated because SetDamage treats negative input as damage.
             int dmg = other.gameObject.GetComponent<UnitMove>().defaultDamageToHQ;
-            if (this is IBaseHealth)
-            {
-                (this as IBaseHealth).SetDamage(-dmg);
-            }
+            SetDamage(-dmg);
 
             // Helicopters hurt the base but stay in the scene. Every other attacker is removed on
             // contact.

@@ -49,7 +49,7 @@ public class HammerHealth : UnitHealth, IBaseHealth, IBaseHealthDeath
     {
         isDamaged = true;
         float percentArmor = armor / BASIC_ARMOR;
-        int damage = dmg - (int)((float)dmg * percentArmor);
+        int damage = dmg - (int)(dmg * percentArmor);
 
         // Healing never raises health above maxHealth.
         if (currentHealth + damage > maxHealth)

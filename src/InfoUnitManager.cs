@@ -75,7 +75,7 @@ public class InfoUnitManager : MonoBehaviour
     {
         float shot = 60.0f/timeBetwinBullet;
         int ret = (int)shot;
-        if ((float)shot - (float)ret >= 0.5f) ret++;
+        if (shot - ret >= 0.5f) ret++;
         return ret;
     }
 }

@@ -49,7 +49,7 @@ public class JeepMGHealth : UnitHealth, IBaseHealth, IBaseHealthDeath
     {
         isDamaged = true;
         float percentArmor = armor / BASIC_ARMOR;
-        int damage = dmg - (int)((float)dmg * percentArmor);
+        int damage = dmg - (int)(dmg * percentArmor);
 
         // Health is kept within 0 to maxHealth.
         if (currentHealth + damage > maxHealth)

@@ -47,7 +47,7 @@ public class ReserchPoint : MonoBehaviour {
     {
 
         // For example, win HP 75 of a max 100 gives 7.5, truncated to 7 points.
-        float currRMoney = ((float)winBaseHP / (float)maxBaseHP) * MAX_RESERCH_MONEY;
+        float currRMoney = (winBaseHP / maxBaseHP) * MAX_RESERCH_MONEY;
         currRMoney = (int)currRMoney;
 
         float prevRMoney = LoadReserchPointFromLevel(lvlId);
@@ -78,7 +78,7 @@ public class ReserchPoint : MonoBehaviour {
     /// <returns></returns>
     public int LoadPlayerReserchPoint()
     {
-        return PlayerPrefs.GetInt(playerReserchPointId.ToString(), 0);
+        return PlayerPrefs.GetInt(playerReserchPointId, 0);
     }
 
     /// <summary>
@@ -90,7 +90,7 @@ public class ReserchPoint : MonoBehaviour {
         int pReserchPoint = LoadPlayerReserchPoint();
         // The amount can be negative; ReserchDictionary uses this to charge for upgrades.
         pReserchPoint = pReserchPoint + addedReserchPoint;
-        PlayerPrefs.SetInt(playerReserchPointId.ToString(), pReserchPoint);
+        PlayerPrefs.SetInt(playerReserchPointId, pReserchPoint);
     }
 
     /// <summary>
@@ -99,7 +99,7 @@ public class ReserchPoint : MonoBehaviour {
     /// <returns></returns>
     public int LoadAllPlayerReserchPoint()
     {
-        return PlayerPrefs.GetInt(allPlayerReserchPointId.ToString(), 0);
+        return PlayerPrefs.GetInt(allPlayerReserchPointId, 0);
     }
 
     /// <summary>
@@ -110,7 +110,7 @@ public class ReserchPoint : MonoBehaviour {
     {
         int pReserchPoint = LoadAllPlayerReserchPoint();
         pReserchPoint = pReserchPoint + addedReserchPoint;
-        PlayerPrefs.SetInt(allPlayerReserchPointId.ToString(), pReserchPoint);
+        PlayerPrefs.SetInt(allPlayerReserchPointId, pReserchPoint);
     }
 
     /// <summary>
@@ -119,8 +119,8 @@ public class ReserchPoint : MonoBehaviour {
     public void ResetPlayerReserchPoint(int maxNumberOpeningLevel)
     {
 
-        int pReserchPoint = PlayerPrefs.GetInt(allPlayerReserchPointId.ToString(), 0);
-        PlayerPrefs.SetInt(playerReserchPointId.ToString(), pReserchPoint);
+        int pReserchPoint = PlayerPrefs.GetInt(allPlayerReserchPointId, 0);
+        PlayerPrefs.SetInt(playerReserchPointId, pReserchPoint);
 
     }
 

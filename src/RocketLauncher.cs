@@ -38,7 +38,7 @@ public class RocketLauncher : MonoBehaviour
 
 	public virtual void Start()
 	{
-		IUnitParametersGunShot iUPGH = param as IUnitParametersGunShot;
+		IUnitParametersGunShot iUPGH = param;
 
 		// Timings come from the parameters only when they implement the gun-shot interface.
 		// Otherwise the inspector values stay.

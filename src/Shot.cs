@@ -66,7 +66,7 @@ public class Shot : MonoBehaviour
 
         GameObject newBullet = Instantiate(param.ammoGO, transform.position, transform.rotation) as GameObject;        
         Ammo ammo = newBullet.GetComponent<Ammo>();        
-        IBullet iBullet = ammo as IBullet;
+        IBullet iBullet = ammo;
 
         if (iBullet is IBullet)
         {

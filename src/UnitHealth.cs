@@ -83,7 +83,7 @@ public class UnitHealth : MonoBehaviour {
 			unitAudioSource.loop = true;
 		}
 
-		iUPH = param as IUnitParametersHealth;
+		iUPH = param;
 		if (iUPH is IUnitParametersHealth)
 		{
 			maxHealth = iUPH.HealthMax;

@@ -313,9 +313,9 @@ IUnitParametersAI, IUnitParametersGunShot, IUnitParametersHealth
     /// </summary>
     public float ExplosionRadius
     {
-        // Ammo that cannot detonate reports a radius of 0, and writes to it are ignored.
-        get { IDetonateAmmo Am = this.ammo as IDetonateAmmo; return (Am is IDetonateAmmo) ? Am.ExplosionRadiusAmmo : 0f; }
-        set { IDetonateAmmo Am = this.ammo as IDetonateAmmo; if (Am is IDetonateAmmo) Am.ExplosionRadiusAmmo = value; }
+        // With no ammo the radius reads 0, and writes to it are ignored.
+        get { IDetonateAmmo Am = this.ammo; return (Am is IDetonateAmmo) ? Am.ExplosionRadiusAmmo : 0f; }
+        set { IDetonateAmmo Am = this.ammo; if (Am is IDetonateAmmo) Am.ExplosionRadiusAmmo = value; }
     }
     #endregion
     #endregion
