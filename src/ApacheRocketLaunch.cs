@@ -30,7 +30,7 @@ public class ApacheRocketLaunch : RocketLauncher
         reloadBoxTimerDefault = RELOAD_BOX_TIMER_DEFAULT;
         aimingTimeDefaulth = AIMING_TIME_DEFAULT;
 
-        launcherDefaultPosition = new Vector3(launcher.localPosition.x, launcher.localPosition.y, launcher.localPosition.z);
+        launcherDefaultPosition = launcher.localPosition;
         // The left and right positions are the start position shifted by launcherOffsetX, 1 unit,
         // on the local x axis.
         launcherLeftPosition = new Vector3(launcher.localPosition.x - launcherOffsetX, launcher.localPosition.y, launcher.localPosition.z);

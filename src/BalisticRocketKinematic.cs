@@ -115,7 +115,7 @@ public class BalisticRocketKinematic : MonoBehaviour
 		// 2500) = 25, the apex's height, which is less than the 55.9 from the launch to the apex.
 		distUpPos = Mathf.Sqrt(b * b - a * a);
 
-		onActivate = _target != null ? true : false;
+		onActivate = _target != null;
 	}
 
 	private void Detonate()

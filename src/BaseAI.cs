@@ -181,23 +181,23 @@ public class BaseAI : MonoBehaviour
 
             if (tempList != null)
             {
-                List<GameObject> tempList1 = new List<GameObject>();
+                List<GameObject> inRangeList = new List<GameObject>();
 
                 foreach (GameObject g in tempList)
                 {
-                    float dist1 = (g.transform.position - transform.position).sqrMagnitude;
+                    float dist = (g.transform.position - transform.position).sqrMagnitude;
 
                     // Only living units strictly between minRange and maxRange are kept. Each unit
                     // needs a UnitHealth component.
-                    if (dist1 < Mathf.Pow(maxAttackDistance, 2f) && 
-                        dist1 > Mathf.Pow(minAttackDistance, 2f) &&
+                    if (dist < Mathf.Pow(maxAttackDistance, 2f) && 
+                        dist > Mathf.Pow(minAttackDistance, 2f) &&
                         !g.GetComponent<UnitHealth>().isDead)
                     {
-                        tempList1.Add(g);
+                        inRangeList.Add(g);
                     }
                 }
 
-                enemyList = tempList1;
+                enemyList = inRangeList;
             }
         }
     }
@@ -264,7 +264,7 @@ public class BaseAI : MonoBehaviour
             }
             else
             {
-                currentTarget = minTarget; ;
+                currentTarget = minTarget;
             }
 
 

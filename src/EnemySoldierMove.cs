@@ -34,7 +34,7 @@ public class EnemySoldierMove : AttackerMove
     {
         base.Update();
 
-        bool isWalking = (prevPosition !=  gameObject.transform.position) ? true : false;
+        bool isWalking = prevPosition != gameObject.transform.position;
         animator.SetBool("IsWalking", isWalking);
         prevPosition = gameObject.transform.position;
     }

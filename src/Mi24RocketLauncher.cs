@@ -32,7 +32,7 @@ public class Mi24RocketLauncher : RocketLauncher
 
         // Positions are captured from the launcher's local position at Start. The left and right
         // positions are the default shifted 1 unit along x.
-        launcherDefaultPosition = new Vector3(launcher.localPosition.x, launcher.localPosition.y, launcher.localPosition.z);
+        launcherDefaultPosition = launcher.localPosition;
         launcherLeftPosition = new Vector3(launcher.localPosition.x - launcherOffsetX, launcher.localPosition.y, launcher.localPosition.z);
         launcherRightPosition = new Vector3(launcher.localPosition.x + launcherOffsetX, launcher.localPosition.y, launcher.localPosition.z);
 

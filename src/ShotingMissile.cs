@@ -17,7 +17,7 @@ public class ShotingMissile : Shoting, ILaunchMissile
 	{
 		base.Start();
 
-		defPosition =  new Vector3( transform.localPosition.x,  transform.localPosition.y,  transform.localPosition.z);
+		defPosition = transform.localPosition;
 	}
 
 	private Vector3 getNewLauncherPosition()

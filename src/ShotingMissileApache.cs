@@ -20,7 +20,7 @@ public class ShotingMissileApache : Shoting, ILaunchMissile
 	{
 		base.Start();
 
-		launcherDefaultPosition = new Vector3(transform.localPosition.x, transform.localPosition.y, transform.localPosition.z);
+		launcherDefaultPosition = transform.localPosition;
 		launcherLeftPosition    = new Vector3(transform.localPosition.x - launcherOffsetX, transform.localPosition.y, transform.localPosition.z);
 		launcherRightPosition   = new Vector3(transform.localPosition.x + launcherOffsetX, transform.localPosition.y, transform.localPosition.z);
 	}

@@ -41,8 +41,8 @@ public class T72Health : UnitHealth, IBaseHealth, IBaseHealthDeath
         isDamaged = true;
 
 
-        var armorTresholdOffset = armor / BASIC_ARMOR;
-        var finalDamage = dmg - (int)(dmg * armorTresholdOffset);
+        var armorFactor = armor / BASIC_ARMOR;
+        var finalDamage = dmg - (int)(dmg * armorFactor);
 
         // A positive dmg heals, and the total is capped at maxHealth.
         if (currentHealth + finalDamage > maxHealth)
@@ -55,7 +55,7 @@ public class T72Health : UnitHealth, IBaseHealth, IBaseHealthDeath
         }
 
         // Clamping at zero keeps the slider from going below its range.
-        if (currentHealth < 0) { currentHealth = 0; };
+        if (currentHealth < 0) { currentHealth = 0; }
 
         if (healthSlider != null)
         {
@@ -75,10 +75,9 @@ public class T72Health : UnitHealth, IBaseHealth, IBaseHealthDeath
         StatisticsTD statisticsScript = GameObject.Find("GameRTD").GetComponent<StatisticsTD>();
         statisticsScript.enemyTanks++;
 
-        Vector3 ExplosionPos = new Vector3(transform.position.x, transform.position.y, transform.position.z);
         // The explosion is spawned with its own lifetime set to timeVisibleAfterDeath, which is
         // zero for this unit.
-        GameObject explode = (GameObject)GameObject.Instantiate(explosion, ExplosionPos, transform.rotation);
+        GameObject explode = (GameObject)GameObject.Instantiate(explosion, transform.position, transform.rotation);
         var script = explode.GetComponent<Explosion>();
         script.selectedTypeExplosion = GameRTD.TypeExplosion.Insanity;
         script.SetExplosion(0f, 0f);

@@ -17,7 +17,7 @@ public class TOS1A_RocketLauncher : RocketLauncher
         base.Start();
 
         // The resting local position is saved so every shifted launch can snap back to it.
-        defPosition = new Vector3(transform.localPosition.x, transform.localPosition.y, transform.localPosition.z);
+        defPosition = transform.localPosition;
     }
 
     override protected void Shooting()

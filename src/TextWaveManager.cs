@@ -69,7 +69,6 @@ public class TextWaveManager : MonoBehaviour
             panelWave.SetActive(false);
 
             textWave.enabled = false;
-            textWave.enabled = false;
             textSoldier.enabled = false;
             textJeep.enabled = false;
             textArmoredCar.enabled = false;
