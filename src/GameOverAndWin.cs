@@ -137,17 +137,17 @@ public class GameOverAndWin : MonoBehaviour
 
         //определить сколько очков заработал пользователь из текущего состояния базы (+0.5f округляем в большую сторону дробь)
         float reserchStar = percentHP / 10;
-        int reserchiter = (int)reserchStar;
+        int earnedRP = (int)reserchStar;
         // Rounds half up. For example, 6.5 becomes 7 and 6.4 becomes 6.
-        if ((reserchStar - reserchiter) >= 0.5f) reserchiter++;
+        if ((reserchStar - earnedRP) >= 0.5f) earnedRP++;
 
         //если текущих очков состояния базы больше чем прошлых прошлых, то сохранить очки
-        if (reserchiter > oldResPoint)
+        if (earnedRP > oldResPoint)
         {
-            actualRewardRP = reserchiter - oldResPoint; //высчитываем уже актуальное поллученное значение
+            actualRewardRP = earnedRP - oldResPoint; //высчитываем уже актуальное поллученное значение
             rp.SavePlayerReserchPoint(actualRewardRP); //сохранить очки пользователю
             rp.SaveAllPlayerReserchPoint(actualRewardRP); //сохраняем полную статистику всех полученных RP за всю игру
-            rp.SaveReserchPointFromLevel(GameRTD.CurrentLevel, reserchiter); //сохранить очки за уровень
+            rp.SaveReserchPointFromLevel(GameRTD.CurrentLevel, earnedRP); //сохранить очки за уровень
         }
 
         switch (GameRTD.GetLanguageGame())

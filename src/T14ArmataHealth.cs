@@ -79,9 +79,9 @@ public class T14ArmataHealth : UnitHealth, IBaseHealth, IBaseHealthDeath
 		stats.myTanks ++;
 
 		var expl = (GameObject)Instantiate(explosion, transform.position, transform.rotation);	//инстанцируем взрыв
-		Explosion explTexture = expl.GetComponent<Explosion>();
-		explTexture.selectedTypeExplosion = GameRTD.TypeExplosion.Insanity;
-		explTexture.SetExplosion(0, 0);
+		Explosion explClass = expl.GetComponent<Explosion>();
+		explClass.selectedTypeExplosion = GameRTD.TypeExplosion.Insanity;
+		explClass.SetExplosion(0, 0);
 		// The explosion is removed after timeVisibleAfterDeath.
 		Destroy(expl, timeVisibleAfterDeath);
 

@@ -85,9 +85,9 @@ public class TOS1A_Health : UnitHealth, IBaseHealth, IBaseHealthDeath
 
 		// The explosion object is destroyed after timeVisibleAfterDeath, which is 0 for this unit.
 		var expl = (GameObject)Instantiate(explosion, transform.position, transform.rotation);	//Объект Взрыв инстанцируем
-		Explosion explTexture = expl.GetComponent<Explosion>();
-		explTexture.selectedTypeExplosion = GameRTD.TypeExplosion.Insanity;
-		explTexture.SetExplosion(0, 0);
+		Explosion explClass = expl.GetComponent<Explosion>();
+		explClass.selectedTypeExplosion = GameRTD.TypeExplosion.Insanity;
+		explClass.SetExplosion(0, 0);
 		Destroy(expl, timeVisibleAfterDeath);
 
 		UnitDeathAudioPlay();	//аудио взрыва

@@ -175,11 +175,11 @@ public class UnitHealth : MonoBehaviour {
 		// OnDestroy then removes it from the scene statistics.
 		Object.Destroy(gameObject, timeVisibleAfterDeath);
 
-		IDefenderFundamentObject iNI = GetComponent<BaseAI>() as IDefenderFundamentObject;
+		IDefenderFundamentObject iDFO = GetComponent<BaseAI>() as IDefenderFundamentObject;
 
-		if(iNI is IDefenderFundamentObject)
+		if(iDFO is IDefenderFundamentObject)
         {
-			iNI.InstantiateFundamentObject();
+			iDFO.InstantiateFundamentObject();
         }
 	}
 	// Отключения коллайдеров 

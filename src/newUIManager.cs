@@ -302,46 +302,46 @@ public class newUIManager : MonoBehaviour
     private void InitializeBtnBuildUnits()
     {
         //получаем парметры юнитов
-        DictionaryUnits newClassForDactionaryUnits = gameObject.GetComponent<DictionaryUnits>();
+        DictionaryUnits dictionaryUnits = gameObject.GetComponent<DictionaryUnits>();
 
         //Инайты
         string resultInfo, resultCost;
-        newClassForDactionaryUnits.GetParamUnit(DictionaryUnits.DefUnit.SoldierInGround, out resultInfo, out resultCost);
+        dictionaryUnits.GetParamUnit(DictionaryUnits.DefUnit.SoldierInGround, out resultInfo, out resultCost);
         txtInfoSoldierInGround.text = resultInfo;
         txtCostSoldierInGround.text = resultCost;
 
         //Check point
-        newClassForDactionaryUnits.GetParamUnit(DictionaryUnits.DefUnit.CheckPoint, out resultInfo, out resultCost);
+        dictionaryUnits.GetParamUnit(DictionaryUnits.DefUnit.CheckPoint, out resultInfo, out resultCost);
         txtInfoChPoint.text = resultInfo;
         txtCostChPoint.text = resultCost;
 
         //Armored covers
-        newClassForDactionaryUnits.GetParamUnit(DictionaryUnits.DefUnit.ArmoredCovers, out resultInfo, out resultCost);
+        dictionaryUnits.GetParamUnit(DictionaryUnits.DefUnit.ArmoredCovers, out resultInfo, out resultCost);
         txtInfoArmCovers.text = resultInfo;
         txtCostArmCovers.text = resultCost;
 
         //BTR
-        newClassForDactionaryUnits.GetParamUnit(DictionaryUnits.DefUnit.BTR, out resultInfo, out resultCost);
+        dictionaryUnits.GetParamUnit(DictionaryUnits.DefUnit.BTR, out resultInfo, out resultCost);
         txtInfoBTR.text = resultInfo;
         txtCostBTR.text = resultCost;
 
         //T90
-        newClassForDactionaryUnits.GetParamUnit(DictionaryUnits.DefUnit.T90, out resultInfo, out resultCost);
+        dictionaryUnits.GetParamUnit(DictionaryUnits.DefUnit.T90, out resultInfo, out resultCost);
         txtInfoT90.text = resultInfo;
         txtCostT90.text = resultCost;
 
         //Armata
-        newClassForDactionaryUnits.GetParamUnit(DictionaryUnits.DefUnit.Armata, out resultInfo, out resultCost);
+        dictionaryUnits.GetParamUnit(DictionaryUnits.DefUnit.Armata, out resultInfo, out resultCost);
         txtInfoT14Armata.text = resultInfo;
         txtCostT14Armata.text = resultCost;
 
         //TOS-1A
-        newClassForDactionaryUnits.GetParamUnit(DictionaryUnits.DefUnit.TOS_1A, out resultInfo, out resultCost);
+        dictionaryUnits.GetParamUnit(DictionaryUnits.DefUnit.TOS_1A, out resultInfo, out resultCost);
         txtInfoTOS1A.text = resultInfo;
         txtCostTOS1A.text = resultCost;
 
         //Mi-24
-        newClassForDactionaryUnits.GetParamUnit(DictionaryUnits.DefUnit.Mi24, out resultInfo, out resultCost);
+        dictionaryUnits.GetParamUnit(DictionaryUnits.DefUnit.Mi24, out resultInfo, out resultCost);
         txtInfoMi24.text = resultInfo;
         txtCostMi24.text = resultCost;
     }
